@@ -47,9 +47,11 @@ namespace UniDataSpaceInterface
 				string location = asm.CodeBase + ".config" ;
 				XmlDocument document = new XmlDocument();
 				document.XmlResolver = null;
-				XmlTextReader reader = new XmlTextReader(location);
-				reader.XmlResolver = null;
-				document.Load(reader);
+				using (XmlTextReader reader = new XmlTextReader(location))
+				{
+					reader.XmlResolver = null;
+					document.Load(reader);
+				}
 				XmlNodeList elements = document.GetElementsByTagName ("assemblySettings");
 				foreach (XmlNode e in elements)
 				{
