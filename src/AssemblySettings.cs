@@ -58,8 +58,7 @@ namespace UniDataSpaceInterface
 					if (e.LocalName == "assemblySettings")
 					{
 						System.Configuration.DictionarySectionHandler sectionHandler = new System.Configuration.DictionarySectionHandler();
-						System.Collections.IDictionary settings = (System.Collections.IDictionary) sectionHandler.Create(null, null, e);
-						return settings;
+						return (IDictionary) sectionHandler.Create(null, null, e);
 					}
 				}
 			}

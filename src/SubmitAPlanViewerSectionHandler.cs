@@ -1,4 +1,3 @@
-using System;
 using System.Configuration;
 using System.Xml;
 using System.Xml.Serialization;
@@ -15,13 +14,11 @@ namespace UniDataSpaceInterface
 		/// </summary>
 		public object Create(object parent, object configContext, XmlNode section)
 		{
-			Type type = typeof(SubmitAPlanViewerSettings);
-			XmlSerializer serializer=new XmlSerializer(type);
+			XmlSerializer serializer=new XmlSerializer(typeof(SubmitAPlanViewerSettings));
 			//Create an XmlNodeReader
 			XmlNodeReader reader=new XmlNodeReader(section);
-			//Deserialize the node to an instance of type
-			SubmitAPlanViewerSettings mySettings=(SubmitAPlanViewerSettings)serializer.Deserialize(reader);
-			return mySettings;
+			//Deserialize the node to a SubmitAPlanViewerSettings
+			return serializer.Deserialize(reader);
 		}
 	}
 }
